@@ -1,0 +1,11 @@
+namespace HgCli {
+    public static class HgFactory {
+        /// <summary>
+        /// Always builds the Hg class, ignoring any installed version.
+        /// </summary>
+        public static IHg Create(string path) {
+            Hg hg = new Hg(path);
+            return (hg);
+        }
+    }
+}

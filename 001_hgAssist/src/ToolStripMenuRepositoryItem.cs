@@ -9,6 +9,16 @@ namespace hgAssist
     internal partial class ToolStripMenuRepositoryItem : ToolStripMenuItem
     {
         private Models.Repository _repo;
+
+        /// <summary>
+        /// Keep the repository and format its entry at once
+        /// </summary>
+        public ToolStripMenuRepositoryItem(Models.Repository repo)
+        {
+            _repo = repo;
+            FormatItem();
+        }
+
         /// <summary>
         /// Title of repository in the menu
         /// </summary>

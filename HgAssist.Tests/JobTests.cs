@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Threading;
 using hgAssist;
 using hgAssist.Services;

@@ -7,7 +7,7 @@ using System.Globalization;
 namespace Nini.Config
 {
     /// <summary>
-    /// A config whose values are kept as text in the order they were first set.
+    /// A config whose values are kept as text by key.
     /// </summary>
     public class ConfigBase : IConfig
     {
@@ -16,7 +16,7 @@ namespace Nini.Config
         /// <summary>
         /// The keys and their values, read by the source when it writes the file.
         /// </summary>
-        internal readonly List<KeyValuePair<string, string>> Keys = new List<KeyValuePair<string, string>>();
+        internal readonly Dictionary<string, string> Keys = new Dictionary<string, string>();
 
         /// <summary>
         /// Makes an empty config that belongs to source.
@@ -39,8 +39,8 @@ namespace Nini.Config
         /// <inheritdoc />
         public string GetString(string key, string defaultValue)
         {
-            int index = Keys.FindIndex(k => k.Key == key);
-            return index < 0 ? defaultValue : Keys[index].Value;
+            string value;
+            return Keys.TryGetValue(key, out value) ? value : defaultValue;
         }
 
         /// <inheritdoc />
@@ -60,16 +60,7 @@ namespace Nini.Config
         /// <inheritdoc />
         public void Set(string key, object value)
         {
-            var pair = new KeyValuePair<string, string>(key, Convert.ToString(value, CultureInfo.InvariantCulture));
-            int index = Keys.FindIndex(k => k.Key == key);
-            if (index < 0)
-            {
-                Keys.Add(pair);
-            }
-            else
-            {
-                Keys[index] = pair;
-            }
+            Keys[key] = Convert.ToString(value, CultureInfo.InvariantCulture);
 
             if (_source.AutoSave)
             {

@@ -1,6 +1,5 @@
 // Stand-in for the Nini configuration library, which no registry serves: only the members that
 // 003_Models calls. See README.md.
-using System.Collections.Generic;
 using System.Xml;
 
 namespace Nini.Config
@@ -28,7 +27,7 @@ namespace Nini.Config
                 var config = (ConfigBase)Configs.Add(section.GetAttribute("Name"));
                 foreach (XmlElement key in section.SelectNodes("Key"))
                 {
-                    config.Keys.Add(new KeyValuePair<string, string>(key.GetAttribute("Name"), key.GetAttribute("Value")));
+                    config.Keys[key.GetAttribute("Name")] = key.GetAttribute("Value");
                 }
             }
         }

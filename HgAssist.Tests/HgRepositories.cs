@@ -9,7 +9,8 @@ namespace HgAssist.Tests
 {
     /// <summary>
     /// Real hg repositories in a temporary folder: origin with three changesets, and clones of it
-    /// named synced, behind (one behind), behind2 (two behind) and ahead (one behind, one own).
+    /// named synced, behind (one behind), behind2 (two behind) and ahead (one behind, one own); and
+    /// remote, whose ssh remote fails with "Host does not exist" on stderr.
     /// </summary>
     public class HgRepositories : IDisposable
     {
@@ -29,6 +30,10 @@ namespace HgAssist.Tests
             Run(Root, "clone -r 1 origin ahead");
             File.WriteAllText(Path("ahead", "own"), "own");
             Run(Path("ahead"), "commit -A -u you -m own");
+            Run(Root, "init remote");
+            File.WriteAllText(Path("nohost.sh"), "echo 'Host does not exist' >&2\nexit 255\n");
+            File.WriteAllText(Path("remote", ".hg", "hgrc"),
+                "[paths]\ndefault = ssh://nohost/repo\n[ui]\nssh = sh " + Path("nohost.sh") + "\n");
         }
 
         public string Path(params string[] names)

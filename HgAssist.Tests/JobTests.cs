@@ -51,7 +51,7 @@ namespace HgAssist.Tests
         [Fact]
         public void CheckShowsCountsFromHgAndErrorsOfAFailedCheck()
         {
-            var collection = Collection(new Config(HgRepositories.NewFolder()), "synced", "behind", "ahead");
+            var collection = Collection(new Config(HgRepositories.NewFolder()), "synced", "behind", "ahead", "remote");
             var updater = new RepositoryUpdater(collection);
             updater.Enable();
 
@@ -59,6 +59,7 @@ namespace HgAssist.Tests
             Assert.Equal("synced (synced)", EntryText(collection, "synced"));
             Assert.Equal("behind (in: 1)", EntryText(collection, "behind"));
             Assert.Equal("ahead (in: 1, out: 1)", EntryText(collection, "ahead"));
+            Assert.Equal("remote (Host does not exist)", EntryText(collection, "remote"));
 
             _hg.SetHgPath(_repos.Path("no-hg-here"));
             Round(updater);

@@ -112,6 +112,7 @@ namespace HgCli
 			var p = new Process();
 			p.StartInfo.UseShellExecute = false;
 			p.StartInfo.RedirectStandardOutput = true;
+			p.StartInfo.RedirectStandardError = true;
 			p.StartInfo.CreateNoWindow = true;
 
 			if (path != "")
@@ -122,15 +123,17 @@ namespace HgCli
 			p.Start();
 
 			string output = "";
-			// Reads output on another task so a full stdout pipe cannot stall the child while this
-			// thread waits.
+			string error = "";
+			// Reads stdout and stderr each on its own task so neither full pipe can stall the child
+			// while this thread waits; hg writes a remote's failures to stderr.
 			var readOutput = Task.Factory.StartNew(() =>
 				output = oneLine ? p.StandardOutput.ReadLine() : p.StandardOutput.ReadToEnd()
 			);
+			var readError = Task.Factory.StartNew(() => error = p.StandardError.ReadToEnd());
 
 			// Loops until output is read and the process has exited, checking the cancel flag
 			// about once a second; on cancel any output read so far is returned.
-			while (!readOutput.Wait(900) || !p.WaitForExit(100))
+			while (!Task.WaitAll(new[] { readOutput, readError }, 900) || !p.WaitForExit(100))
 			{
 				if (_cancel)
 				{
@@ -142,7 +145,7 @@ namespace HgCli
 				}
 			}
 			
-			return output;
+			return output + error;
 		}
 	}
 }

@@ -145,6 +145,11 @@ namespace HgCli
 				}
 			}
 			
+			// Closes both pipes and the process handle now rather than at finalization; disposing
+			// the process alone leaves the pipes that were read open.
+			p.StandardOutput.Dispose();
+			p.StandardError.Dispose();
+			p.Dispose();
 			return output + error;
 		}
 	}

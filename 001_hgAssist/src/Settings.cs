@@ -24,6 +24,7 @@ namespace hgAssist
         private const string repoNameExistsError = "The name already exists. Please, choose another name.";
         private const string repoNameRegex = @"[^\d\w]";
         private const string wrongPathToHgError = "Please, specify correct path to hg.exe binary";
+        private const string saveErrorCaption = "Saving settings";
 
         private bool saved = true;
         private IRepositoryCollection _repositoryCollection;
@@ -85,9 +86,12 @@ namespace hgAssist
         private void btnSave_Click(object sender, EventArgs e)
         {
             // Settings are written only after the hg path passes SetHgPath, so a bad path throws
-            // before anything else is stored and the form stays open.
+            // before anything else is stored and the form stays open. Only that failure is shown
+            // as a wrong path; a later one shows its own message and also leaves the form open.
+            bool hgPathChecked = false;
             try{
                 _hgAssist.SetHgPath(pathToHg.Text);
+                hgPathChecked = true;
                 _config.SetExactIncomingNumber(cbExactIncomingNumber.Checked);
                 _config.SetInterval(Convert.ToInt32(spInterval.Value));
                 _config.SetTooltipInterval(Convert.ToInt32(tooltipInterval.Value));
@@ -103,10 +107,12 @@ namespace hgAssist
                 }
 
                 Close();
-            }catch(Exception){
+            }catch(Exception) when (!hgPathChecked){
                 // Pads the error icon past the Browse button so it does not sit on top of it.
                 settingsErrorProvider.SetIconPadding(pathToHg, bBrowseHg.Width + 8);
                 settingsErrorProvider.SetError(pathToHg, wrongPathToHgError);
+            }catch(Exception ex){
+                MessageBox.Show(ex.Message, saveErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

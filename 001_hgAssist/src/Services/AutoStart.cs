@@ -16,6 +16,7 @@ namespace hgAssist.Services
         {
             RegistryKey rk = Registry.CurrentUser.CreateSubKey(AUTORUN_LOCATION);
             rk.SetValue("HgAssist", GetApplicationLocation());
+            rk.Close();
         }
      
         private static string GetApplicationLocation()
@@ -34,6 +35,7 @@ namespace hgAssist.Services
                     return false;
                 
                 string value = (string)rk.GetValue("HgAssist");
+                rk.Close();
                 if (value == null)
                     return false;
                 // A value that points at another copy of the executable counts as disabled.
@@ -48,6 +50,7 @@ namespace hgAssist.Services
                 return false;
             // Passing false means an already missing value is not an error.
             rk.DeleteValue("HgAssist", false);
+            rk.Close();
             return true;
         }
     }

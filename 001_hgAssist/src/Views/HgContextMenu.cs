@@ -182,6 +182,8 @@ namespace hgAssist.Views
             var indexOfItemToBeRemoved = _mnuStripMenu.Items.IndexOf(itemToBeRemoved);
 
             _mnuStripMenu.Items.Remove(itemToBeRemoved);
+            ((HgCli.Repository)repo).PropertyChanged -= OnModelPropertyChanged;
+            itemToBeRemoved.Dispose();
 
             return indexOfItemToBeRemoved;
         }

@@ -15,8 +15,8 @@ namespace hgAssist.Services
         public static void enable()
         {
             RegistryKey rk = Registry.CurrentUser.CreateSubKey(AUTORUN_LOCATION);
-            rk.SetValue("HgAssist", GetApplicationLocation());
-            rk.Close();
+            using (rk)
+                rk.SetValue("HgAssist", GetApplicationLocation());
         }
      
         private static string GetApplicationLocation()
@@ -49,8 +49,8 @@ namespace hgAssist.Services
             if (rk == null)
                 return false;
             // Passing false means an already missing value is not an error.
-            rk.DeleteValue("HgAssist", false);
-            rk.Close();
+            using (rk)
+                rk.DeleteValue("HgAssist", false);
             return true;
         }
     }

@@ -1,5 +1,5 @@
 // Stand-in for the Nini configuration library, which no registry serves: only the members that
-// 003_Models calls. See README.md.
+// Models calls. See README.md.
 using System.Collections;
 using System.Collections.Generic;
 

@@ -65,7 +65,7 @@ namespace HgAssist.Tests
             Round(updater);
             _hg.SetHgPath("hg");
             updater.Disable();
-            string error = ((HgCli.Repository)collection.FindRepository("behind")).Error;
+            string error = collection.FindRepository("behind").Error;
             Assert.False(string.IsNullOrWhiteSpace(error));
             Assert.Equal("behind (" + error + ")", EntryText(collection, "behind"));
         }

@@ -65,7 +65,7 @@ namespace HgAssist.Tests
         {
             var repo = new Models.Repository(_hg, "/repo") { Title = "repo" };
             var item = new ToolStripMenuRepositoryItem(repo);
-            Summary summary = ((HgCli.Repository)repo).LastSummary;
+            Summary summary = repo.LastSummary;
 
             Assert.Equal("repo (synced)", item.ItemText());
             summary.Incoming = 3;
@@ -74,7 +74,7 @@ namespace HgAssist.Tests
             Assert.Equal("repo (in: 3, out: 5)", item.ItemText());
             summary.Incoming = 0;
             Assert.Equal("repo (out: 5)", item.ItemText());
-            ((HgCli.Repository)repo).Error = "failed";
+            repo.Error = "failed";
             Assert.Equal("repo (failed)", item.ItemText());
         }
     }

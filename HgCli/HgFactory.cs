@@ -4,8 +4,7 @@ namespace HgCli {
         /// Always builds the Hg class, ignoring any installed version.
         /// </summary>
         public static IHg Create(string path) {
-            Hg hg = new Hg(path);
-            return (hg);
+            return new Hg(path);
         }
     }
 }

@@ -183,8 +183,7 @@ namespace hgAssist
         private void hgFileName_FileOk(object sender, CancelEventArgs e)
         {
             Activate();
-            var path = hgFileName.FileName;
-            pathToHg.Text = path;
+            pathToHg.Text = hgFileName.FileName;
         }
 
         private void cbRepositories_SelectedIndexChanged(object sender, EventArgs e)

@@ -46,9 +46,9 @@ namespace hgAssist
             // then overwrites both.
             Text = ItemText();
 
-            Image = ItemIcon(((HgCli.Repository)_repo).LastSummary.Incoming, ((HgCli.Repository)_repo).LastSummary.Outgoing);
+            Image = ItemIcon(_repo.LastSummary.Incoming, _repo.LastSummary.Outgoing);
 
-            if (!String.IsNullOrWhiteSpace(((HgCli.Repository)_repo).Error))
+            if (!String.IsNullOrWhiteSpace(_repo.Error))
             {
                 FormatError();
             }
@@ -56,7 +56,7 @@ namespace hgAssist
 
         private void FormatError()
         {
-            Text = String.Format("{0} ({1})", _repo.Title, ((HgCli.Repository)_repo).Error);
+            Text = String.Format("{0} ({1})", _repo.Title, _repo.Error);
             Image = Resources.exclamation.ToBitmap();
         }
 
@@ -110,13 +110,13 @@ namespace hgAssist
             // Error text wins over the counts. Unused format arguments are ignored, e.g. in 3 and
             // out 0 gives "repo (in: 3)", and in 2 and out 5 gives "repo (in: 2, out: 5)".
             String text = "{0} ";
-            if (!String.IsNullOrWhiteSpace(((HgCli.Repository)_repo).Error))
+            if (!String.IsNullOrWhiteSpace(_repo.Error))
             {
-                return String.Format(text + "({1})", _repo.Title, ((HgCli.Repository)_repo).Error);
+                return String.Format(text + "({1})", _repo.Title, _repo.Error);
             }
 
-            var in_count = ((HgCli.Repository)_repo).LastSummary.Incoming;
-            var out_count = ((HgCli.Repository)_repo).LastSummary.Outgoing;
+            var in_count = _repo.LastSummary.Incoming;
+            var out_count = _repo.LastSummary.Outgoing;
             if (in_count > 0 && out_count == 0)
             {
                 text += "(in: {1})";

@@ -113,16 +113,16 @@ namespace hgAssist.Services
             _semParallelUpdates.Wait();
             try
             {
-                ((HgCli.Repository)repo).Error = "";
+                repo.Error = "";
                 // The time is stamped before the summary runs, so a failed check still counts as
                 // recent and is not picked up again as outdated.
                 repo.LastUpdate = DateTime.Now;
                 OnTaskStarting(repo);
-                ((HgCli.Repository)repo).Summary(_exactValues);
+                repo.Summary(_exactValues);
             }
             catch (Exception ex)
             {
-                ((HgCli.Repository)repo).Error = ex.Message;
+                repo.Error = ex.Message;
             }
             finally
             {

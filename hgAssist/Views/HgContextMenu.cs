@@ -112,10 +112,7 @@ namespace hgAssist.Views
         private IEnumerable<KeyValuePair<string, Repository>> GetNotSyncedRepositories()
         {
             // A repository counts as unsynced when it has pending changes or a non-blank error.
-            // The cast throws if a value is not an HgCli.Repository.
-            var notSynced =
-                _repos.Where(i => !((HgCli.Repository)i.Value).IsSynced() || !String.IsNullOrWhiteSpace(((HgCli.Repository)i.Value).Error));
-            return notSynced;
+            return _repos.Where(i => !i.Value.IsSynced() || !String.IsNullOrWhiteSpace(i.Value.Error));
         }
 
         public void MarkRepositoryItemInProgress(Repository repo)
@@ -182,7 +179,7 @@ namespace hgAssist.Views
             var indexOfItemToBeRemoved = _mnuStripMenu.Items.IndexOf(itemToBeRemoved);
 
             _mnuStripMenu.Items.Remove(itemToBeRemoved);
-            ((HgCli.Repository)repo).PropertyChanged -= OnModelPropertyChanged;
+            repo.PropertyChanged -= OnModelPropertyChanged;
             itemToBeRemoved.Dispose();
 
             return indexOfItemToBeRemoved;
@@ -211,7 +208,6 @@ namespace hgAssist.Views
         /// <param name="e"></param>
         private void OnModelPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            var propertyName = e.PropertyName;
             var repo = (Repository)sender;
             var title = repo.Title;
             // SingleOrDefault, not Single, so a change reported for a repository with no entry is
@@ -276,7 +272,7 @@ namespace hgAssist.Views
 
         private Repository AddEventsToRepository(Repository repo)
         {
-            ((HgCli.Repository)repo).PropertyChanged += OnModelPropertyChanged;
+            repo.PropertyChanged += OnModelPropertyChanged;
             return repo;
         }
     }
